@@ -33,8 +33,7 @@ namespace POPsServiceClient
             try
             {
                 // Any exception here, including a null receiver or command, is caught below.
-                var result = CommandReceiver.CommandReceived(command.CommandName, command.CommandData, command.SourceAddress);
-                response.CommandResult = result;
+                response.CommandResult = CommandReceiver.CommandReceived(command.CommandName, command.CommandData, command.SourceAddress);
             }
             catch (Exception)
             {
