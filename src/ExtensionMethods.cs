@@ -7,7 +7,7 @@ namespace POPsServiceClient
 {
     static class ExtensionMethods
     {
-        internal static async Task<Response> TimeoutAfter(this Task<Response> task, CancellationTokenSource cancellationToken, TimeSpan timeout)
+        internal static async Task<Response> TimeoutAfter(this Task<Response> task, CancellationTokenSource cancellationTokenSource, TimeSpan timeout)
         {
             using(var timeoutCancellationTokenSource = new CancellationTokenSource())
             {
@@ -20,8 +20,8 @@ namespace POPsServiceClient
                 }
                 // On timeout the caller's source is cancelled unless null or already cancelled;
                 // the pending task is never awaited here.
-                if(cancellationToken?.IsCancellationRequested == false)
-                    cancellationToken?.Cancel();
+                if(cancellationTokenSource?.IsCancellationRequested == false)
+                    cancellationTokenSource?.Cancel();
                 throw new TimeoutException("The operation has timed out.");
             }
         }
